@@ -1,0 +1,26 @@
+// Stand-in for Unity's Transform and Vector3, not the real engine: positions are world positions.
+namespace UnityEngine
+{
+    public class Transform : Component
+    {
+        public Vector3 position { get; set; }
+
+        public Transform parent { get; set; }
+    }
+
+    public struct Vector3
+    {
+        public float x;
+        public float y;
+        public float z;
+
+        public Vector3(float x, float y, float z)
+        {
+            this.x = x;
+            this.y = y;
+            this.z = z;
+        }
+
+        public static Vector3 operator +(Vector3 a, Vector3 b) => new Vector3(a.x + b.x, a.y + b.y, a.z + b.z);
+    }
+}
