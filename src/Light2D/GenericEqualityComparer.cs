@@ -3,12 +3,12 @@ using System.Collections.Generic;
 
 namespace Light2D {
     /// <summary>
-    /// Equality comparer that allows using custom distinct and hash
+    /// Equality comparer that allows using custom equality and hash
     /// functions passed as lambdas.
     /// </summary>
     internal class GenericEqualityComparer<T> : IEqualityComparer<T> {
-        // The custom distinct function.
-        private Func<T, T, bool> distinct;
+        // The custom equality function.
+        private Func<T, T, bool> equality;
 
         // The custom hash function.
         private Func<T, int> hash;
@@ -17,18 +17,18 @@ namespace Light2D {
         /// Initializes a new instance of the <see cref="T:Light2D.
         /// GenericEqualityComparer`1"/> class.
         /// </summary>
-        /// <param name="distinct">The custom distinct function.</param>
+        /// <param name="equality">The custom equality function.</param>
         /// <param name="hash">The custom hash function.</param>
-        public GenericEqualityComparer(Func<T, T, bool> distinct,
+        public GenericEqualityComparer(Func<T, T, bool> equality,
             Func<T, int> hash)
         {
-            this.distinct = distinct;
+            this.equality = equality;
             this.hash = hash;
         }
 
         /// <summary>
         /// Determines whether the specified objects are the same reference,
-        /// or are both non-null and pass the custom distinct function.
+        /// or are both non-null and pass the custom equality function.
         /// </summary>
         /// <param name="x">The first object.</param>
         /// <param name="y">The second object.</param>
@@ -42,14 +42,13 @@ namespace Light2D {
             {
                 return true;
             }
-            // Exactly one null is never equal, so distinct never receives null. Non-nullable value
-            // types are boxed by both checks and always fall through to distinct.
+            // Exactly one null is never equal, so equality never receives null. Non-nullable value
+            // types are boxed by both checks and always fall through to equality.
             if (ReferenceEquals(x, null) || ReferenceEquals(y, null))
             {
                 return false;
             }
-            // Despite its name, distinct must return true when the two values are equal.
-            return this.distinct(x, y);
+            return this.equality(x, y);
         }
 
         /// <summary>
@@ -61,7 +60,7 @@ namespace Light2D {
         /// returned.</param>
         public int GetHashCode(T obj)
         {
-            // obj is passed through as given, possibly null. Values that distinct treats as equal
+            // obj is passed through as given, possibly null. Values that equality treats as equal
             // must produce the same hash.
             return hash(obj);
         }
